@@ -52,13 +52,13 @@ namespace SERP.MvcModules.Ads.Components
             {
                 PositionIds = new List<string>() { ads?.Id.ToString() ?? string.Empty }
             };
-            var adsContentEntity = AutoMapperUtils.AutoMap<AdsContentEntity, AdsContentResponseModel>
+            var adsContents = AutoMapperUtils.AutoMap<AdsContentEntity, AdsContentResponseModel>
                 (await _adsContent.GetAllAsync(applicationId, adsContentQueryModel));
 
             // Keeps only published items linked to this code; the null-conditional covers only the
             // mapped result, so a null Content or RelatedObj still throws.
-            adsContentEntity.Content = adsContentEntity?.Content.Where(m => m.RelatedObj.ObjectCode == viewModel.Code && m.IsPublish == true);
-            viewModel.ViewModel = adsContentEntity;
+            adsContents.Content = adsContents?.Content.Where(m => m.RelatedObj.ObjectCode == viewModel.Code && m.IsPublish == true);
+            viewModel.ViewModel = adsContents;
             // A caller-supplied ViewPath lets the same data render with another banner layout.
             if (string.IsNullOrEmpty(viewModel.ViewPath))
             {
