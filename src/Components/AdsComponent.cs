@@ -44,13 +44,13 @@ namespace SERP.MvcModules.Ads.Components
                 FullTextSearch = viewModel.TextSearch
             };
             // The lookup uses the raw Type, not the "position" default applied to the query model.
-            var ads = AutoMapperUtils.AutoMap<AdsPositionEntity, AdsPositionResponseModel>(
+            var position = AutoMapperUtils.AutoMap<AdsPositionEntity, AdsPositionResponseModel>(
                                         await _adsRepository.FindByCodeAsync(applicationId, viewModel.Type, viewModel.Code)
                                         );
 
             var adsContentQueryModel = new AdsContentQueryModel()
             {
-                PositionIds = new List<string>() { ads?.Id.ToString() ?? string.Empty }
+                PositionIds = new List<string>() { position?.Id.ToString() ?? string.Empty }
             };
             var adsContents = AutoMapperUtils.AutoMap<AdsContentEntity, AdsContentResponseModel>
                 (await _adsContent.GetAllAsync(applicationId, adsContentQueryModel));
